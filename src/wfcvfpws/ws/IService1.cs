@@ -15,4 +15,8 @@ namespace ComWfcVfpClient.WcfVfpWs {
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IService1/StoreDataSet", ReplyAction="http://tempuri.org/IService1/StoreDataSetResponse")]
         System.Data.DataSet StoreDataSet(string RequestMethod, string paramFrom, string paramTo);
     }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
+    public interface IService1Channel : ComWfcVfpClient.WcfVfpWs.IService1, System.ServiceModel.IClientChannel {
+    }
 }
