@@ -26,6 +26,7 @@ namespace ComWfcVfpClient {
         public void StoreResultCom(object source, string methodName, string paramFrom, string paramTo) {
             string result = null;
             DataSet ds = null;
+            ErrorMessage = "";
 
             if (Proxy == null) {
                 ErrorMessage = "Proxy  not started";
@@ -55,6 +56,7 @@ namespace ComWfcVfpClient {
 
         public void StoreHitCom(object source, string methodName, string paramFrom, string paramTo) {
             string result = null;
+            ErrorMessage = "";
             if (Proxy == null) {
                 ErrorMessage = "Proxy  not started";
                 return;
@@ -67,6 +69,7 @@ namespace ComWfcVfpClient {
                 ErrorMessage = "StoreHitCom:" + ex.Message;
             }
             Proxy.Close();
+            Proxy = null;
         }
 
         public void StoreHitComAsyn(object source, string methodName, string paramFrom, string paramTo) {
@@ -78,6 +81,7 @@ namespace ComWfcVfpClient {
                                  string filePath) {
             byte[] result = null;
             Log.WriteEntry("start com storefilecom");
+            ErrorMessage = "";
             if (Proxy == null) {
                 ErrorMessage = "Proxy not started";
                 return;
@@ -101,6 +105,7 @@ namespace ComWfcVfpClient {
                 ErrorMessage = "MyHitClient:" + ex.Message;
             }
             Proxy.Close();
+            Proxy = null;
         }
 
         public void StoreFileComAsyn(object source, string methodName, string paramFrom, string paramTo,
@@ -284,6 +289,7 @@ namespace ComWfcVfpClient {
         private WcfVfpClient GetClient() {
             if (wcfClient == null) {
                 wcfClient = new WcfVfpClient();
+                if (!string.IsNullOrEmpty(_uri)) wcfClient.EndPointUri = _uri;
                 wcfClient.IsCompleted += new WcfVfpClient.FormEventHandler(DispInGrid);
             }
             return wcfClient;
@@ -291,7 +297,10 @@ namespace ComWfcVfpClient {
 
 
         private void DispInGrid(object sender, string respStr, bool completed, string state) {
-            if (state != string.Empty) MessageBox.Show("Error:" + state);
+            if (state != string.Empty) {
+                MessageBox.Show("Error:" + state);
+                return;
+            }
             t1 = (DateTime.Now.Minute*60000 + DateTime.Now.Second*1000 + DateTime.Now.Millisecond) - t1;
             DataSet ds = new DataSet();
             StringReader resultRead = new StringReader(respStr);
@@ -375,6 +384,7 @@ namespace ComWfcVfpClient {
             if (cli == null) {
                 cli = new WcfVfpClient();
                 cli.IsCompleted += new WcfVfpClient.FormEventHandler(Mes);
+                cli.IsCompleted += new WcfVfpClient.FormEventHandler(DispInGrid);
             }
 
             try {
@@ -414,13 +424,7 @@ namespace ComWfcVfpClient {
             catch (Exception ex) {
                 MessageBox.Show(ex.Message);
             }
-            MethodInvoker inv = delegate { comboBox1.DataSource = ds.Tables[0]; };
-            if (comboBox1.InvokeRequired) {
-                comboBox1.Invoke(inv);
-            }
-            else {
-                inv();
-            }
+            DispInGridTest(ds);
         }
 
 
