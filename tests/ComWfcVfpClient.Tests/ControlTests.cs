@@ -8,10 +8,6 @@ using StandIn = WcfVfpWs.Program;
 namespace ComWfcVfpClient.Tests {
     // One class: xunit runs its tests one at a time, each with its own stand-in host.
     public class ControlTests {
-        static string[] OrderIds(object table) {
-            return ((DataTable) table).Rows.Cast<DataRow>().Select(row => row["Orderid"].ToString()).ToArray();
-        }
-
         [Fact]
         public void DataGridComShowsTheAskedOrdersFromItsUri() {
             // Not the config's uri: nothing listens there while this runs.
@@ -27,7 +23,7 @@ namespace ComWfcVfpClient.Tests {
             form.Close();
             host.Close();
 
-            Assert.Equal(new[] {"181100", "181101"}, OrderIds(grid.DataGridC.DataSource));
+            Assert.Equal(new[] {"181100", "181101"}, WcfVfpClientTests.OrderIds((DataTable) grid.DataGridC.DataSource));
         }
 
         [Fact]
@@ -48,7 +44,7 @@ namespace ComWfcVfpClient.Tests {
             form.Close();
             host.Close();
 
-            Assert.Equal(new[] {"181100", "181101", "181102", "181103"}, OrderIds(combo.DataSource));
+            Assert.Equal(new[] {"181100", "181101", "181102", "181103"}, WcfVfpClientTests.OrderIds((DataTable) combo.DataSource));
         }
     }
 }

@@ -28,10 +28,14 @@ namespace ComWfcVfpClient.Tests {
             return client;
         }
 
+        internal static string[] OrderIds(DataTable table) {
+            return table.Rows.Cast<DataRow>().Select(row => row["Orderid"].ToString()).ToArray();
+        }
+
         static string[] OrderIds(string xml) {
             var ds = new DataSet();
             ds.ReadXml(new StringReader(xml));
-            return ds.Tables[0].Rows.Cast<DataRow>().Select(row => row["Orderid"].ToString()).ToArray();
+            return OrderIds(ds.Tables[0]);
         }
 
         [Fact]
