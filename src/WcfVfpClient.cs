@@ -59,6 +59,7 @@ namespace ComWfcVfpClient {
             ErrorMessage = "";
             if (Proxy == null) {
                 ErrorMessage = "Proxy  not started";
+                OnIsCompleted(source, ErrorMessage, true, ErrorMessage.ToString());
                 return;
             }
             try {
@@ -67,8 +68,10 @@ namespace ComWfcVfpClient {
             }
             catch (Exception ex) {
                 ErrorMessage = "StoreHitCom:" + ex.Message;
+                OnIsCompleted(source, ErrorMessage, true, ErrorMessage.ToString());
             }
-            Proxy.Close();
+            if (Proxy.State == CommunicationState.Faulted) Proxy.Abort();
+            else Proxy.Close();
             Proxy = null;
         }
 
@@ -84,6 +87,7 @@ namespace ComWfcVfpClient {
             ErrorMessage = "";
             if (Proxy == null) {
                 ErrorMessage = "Proxy not started";
+                OnIsCompleted(source, ErrorMessage, true, ErrorMessage.ToString());
                 return;
             }
             try {
@@ -103,8 +107,10 @@ namespace ComWfcVfpClient {
             }
             catch (Exception ex) {
                 ErrorMessage = "MyHitClient:" + ex.Message;
+                OnIsCompleted(source, ErrorMessage, true, ErrorMessage.ToString());
             }
-            Proxy.Close();
+            if (Proxy.State == CommunicationState.Faulted) Proxy.Abort();
+            else Proxy.Close();
             Proxy = null;
         }
 

@@ -57,9 +57,14 @@ namespace ComWfcVfpClient.Tests {
         [InlineData("ftp://localhost:18731/WcfVfpWs")]
         [InlineData(null)]
         public void AUriOfAnotherSchemeOrNoneEndsInProxyNotStarted(string uri) {
-            Client(uri).StoreResultCom(this, "ReturnResult", "", "");
+            var client = Client(uri);
+            client.StoreResultCom(this, "ReturnResult", "", "");
+            client.StoreHitCom(this, "ReturnResult", "", "");
+            client.StoreFileCom(this, "ReturnResult", "", "", "");
 
-            Assert.Equal(new[] {"Proxy  not started", "Proxy  not started"}, completed.Single());
+            var errors = new[] {"Proxy  not started", "Proxy  not started", "Proxy not started"};
+            Assert.Equal(errors, completed.Select(c => c[0]));
+            Assert.Equal(errors, completed.Select(c => c[1]));
         }
 
         [Fact]
@@ -70,6 +75,9 @@ namespace ComWfcVfpClient.Tests {
 
             Assert.Equal(new[] {"4", "1"}, completed.Select(c => c[0]));
             Assert.Equal("", client.ErrorMessage);
+
+            client.StoreHitCom(this, "Unknown", "", "");
+            Assert.Equal("StoreHitCom:Unknown request: Unknown", completed[2][1]);
         }
 
         [Fact]
@@ -82,6 +90,9 @@ namespace ComWfcVfpClient.Tests {
             Assert.Equal(new[] {path, path}, completed.Select(c => c[0]));
             Assert.Equal(new[] {"181102", "181103"}, OrderIds(File.ReadAllText(path)));
             File.Delete(path);
+
+            client.StoreFileCom(this, "Unknown", "", "", path);
+            Assert.Equal("MyHitClient:Unknown request: Unknown", completed[2][1]);
         }
 
         [Fact]
