@@ -32,8 +32,6 @@ namespace ComWfcVfpClient.LWcfVfpWs {
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private string WareidField;
         
-        private System.ComponentModel.PropertyChangedEventHandler PropertyChanged1;
-        
         [global::System.ComponentModel.BrowsableAttribute(false)]
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             get {
@@ -96,19 +94,10 @@ namespace ComWfcVfpClient.LWcfVfpWs {
             }
         }
         
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add {
-                this.PropertyChanged1 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(this.PropertyChanged1, value)));
-            }
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove {
-                this.PropertyChanged1 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(this.PropertyChanged1, value)));
-            }
-        }
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged1;
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
             if ((propertyChanged != null)) {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }

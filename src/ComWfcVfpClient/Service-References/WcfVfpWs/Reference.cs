@@ -31,8 +31,6 @@ namespace ComWfcVfpClient.WcfVfpWs {
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private string WareidField;
         
-        private System.ComponentModel.PropertyChangedEventHandler PropertyChanged1;
-        
         [global::System.ComponentModel.BrowsableAttribute(false)]
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             get {
@@ -95,19 +93,10 @@ namespace ComWfcVfpClient.WcfVfpWs {
             }
         }
         
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add {
-                this.PropertyChanged1 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(this.PropertyChanged1, value)));
-            }
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove {
-                this.PropertyChanged1 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(this.PropertyChanged1, value)));
-            }
-        }
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged1;
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
             if ((propertyChanged != null)) {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
