@@ -24,7 +24,6 @@ namespace ComWfcVfpClient {
         }
 
         public void StoreResultCom(object source, string methodName, string paramFrom, string paramTo) {
-            string result = null;
             DataSet ds = null;
             ErrorMessage = "";
 
@@ -96,8 +95,7 @@ namespace ComWfcVfpClient {
                                result.Length + " " + filePath);
 
                 if (filePath == string.Empty) filePath = @"D:\moj\vajawcf\aaa.dbf";
-                string path = filePath;
-                var writer = new FileStream(path, FileMode.Create, FileAccess.Write);
+                var writer = new FileStream(filePath, FileMode.Create, FileAccess.Write);
                 writer.Write(result, 0, result.Length);
                 writer.Close();
 
@@ -160,8 +158,7 @@ namespace ComWfcVfpClient {
                     try {
                         EndpointAddress addr = new EndpointAddress(endPointUri);
                         if (endPointUri.StartsWith("net.tcp://")) {
-                            NetTcpBinding tcpBinding = null;
-                            tcpBinding = new NetTcpBinding();
+                            NetTcpBinding tcpBinding = new NetTcpBinding();
                             tcpBinding.Security.Transport.ProtectionLevel =
                                 System.Net.Security.ProtectionLevel.None;
                             tcpBinding.Security.Transport.ClientCredentialType = TcpClientCredentialType.None;
@@ -172,11 +169,10 @@ namespace ComWfcVfpClient {
                             _Proxy = ChannelFactory<WcfVfpWs.IService1Channel>.CreateChannel(tcpBinding, addr);
                         }
                         if (endPointUri.StartsWith("http://")) {
-                            BasicHttpBinding wsHttpBinding = null;
-                            wsHttpBinding = new BasicHttpBinding();
-                            wsHttpBinding.MaxReceivedMessageSize = 600000000;
-                            wsHttpBinding.ReaderQuotas.MaxArrayLength = 99999999;
-                            _Proxy = ChannelFactory<WcfVfpWs.IService1Channel>.CreateChannel(wsHttpBinding, addr);
+                            BasicHttpBinding httpBinding = new BasicHttpBinding();
+                            httpBinding.MaxReceivedMessageSize = 600000000;
+                            httpBinding.ReaderQuotas.MaxArrayLength = 99999999;
+                            _Proxy = ChannelFactory<WcfVfpWs.IService1Channel>.CreateChannel(httpBinding, addr);
                         }
                     }
                     catch (Exception ex) {
@@ -385,8 +381,6 @@ namespace ComWfcVfpClient {
 
 
         public void btnRefresh_Click(object sender, EventArgs e) {
-            DataSet ds = null;
-
             if (cli == null) {
                 cli = new WcfVfpClient();
                 cli.IsCompleted += new WcfVfpClient.FormEventHandler(Mes);
