@@ -196,7 +196,7 @@ namespace ComWfcVfpClient {
 
         public interface MyEvents {
             [DispId(0x00000002)]
-            void IsCompleted(object source, string respStr, bool icComplete, string errMess);
+            void IsCompleted(object source, string respStr, bool isComplete, string errMess);
         }
 
         private System.Diagnostics.EventLog Log;
@@ -263,7 +263,7 @@ namespace ComWfcVfpClient {
 
         public interface MyEvents {
             [DispId(0x00000001)]
-            void IsCompleted(object source, string respStr, bool icComplete, string errMess);
+            void IsCompleted(object source, string respStr, bool isComplete, string errMess);
         }
 
 
@@ -376,7 +376,7 @@ namespace ComWfcVfpClient {
 
         public interface MyEvents {
             [DispId(0x00000003)]
-            void IsCompleted(object source, string respStr, bool icComplete, string errMess);
+            void IsCompleted(object source, string respStr, bool isComplete, string errMess);
         }
 
 
@@ -428,7 +428,7 @@ namespace ComWfcVfpClient {
         }
 
 
-        private void Mes(object xx, string resp, bool icComp, string state) {
+        private void Mes(object sender, string resp, bool isComp, string state) {
             MessageBox.Show("From Mes:" + resp);
         }
 

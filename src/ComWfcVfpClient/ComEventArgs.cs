@@ -18,7 +18,7 @@ namespace ComWfcVfpClient  {
         public void receivedData( string receivedType, string receivedString, Object receivedByte , 
             OrderListCollection  receivedCollection, 
             DataSet receivedDataSet,DataTable receivedDataTable, 
-            Object receivedState, bool isDownloadCompleted, bool cancel, string erorMessage) {
+            Object receivedState, bool isDownloadCompleted, bool cancel, string errorMessage) {
             ReceivedType = receivedType;
             ReceivedString = receivedString;
             ReceivedByte = receivedByte;
@@ -28,7 +28,7 @@ namespace ComWfcVfpClient  {
             ReceivedCollection = receivedCollection;
             IsDownloadCompleted = isDownloadCompleted;
             Cancel = cancel;
-            ErrorMessage = erorMessage;
+            ErrorMessage = errorMessage;
         }    
     }
 
